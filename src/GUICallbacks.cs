@@ -304,9 +304,9 @@ public class GUICallbacks : MonoBehaviour {
     {
         if(PatternSystem.instance.GetLoadingComplete())
         {
-            if(!GameAttribute.gameAttribute.pause && GameController.instace.GetPlayerController() != null && !GameController.instace.GetPlayerController().IsShieldActive() && ShopCharacter.instance.UseShield())
+            if(!GameAttribute.gameAttribute.pause && GameController.instace.GetPlayerController() != null && !GameController.instace.GetPlayerController().IsShieldActive())
             {
-                if(!GameController.instace.IsDoingTutorial() || GameController.instace.tutorialStep == GameController.instace.GetTutorialStepInd("shield"))
+                if((!GameController.instace.IsDoingTutorial() || GameController.instace.tutorialStep == GameController.instace.GetTutorialStepInd("shield")) && ShopCharacter.instance.UseShield())
                 {
                     SoundManager.instance.PlayingSound("UseItem", false);
                     GUIControllerGP.instance.UseSingleUseItem2();
