@@ -58,12 +58,8 @@ public static class Scene
     {
         var part = new GameObject(name);
         part.SetActive(type != typeof(GameObject));
-        if(type == typeof(UILabel))
-        {
-            return part.AddComponent<UILabel>();
-        }
-        var button = part.AddComponent<UIButton>();
-        return type == typeof(UIButton) ? button : part;
+        object component = type == typeof(UILabel) ? part.AddComponent<UILabel>() : part.AddComponent<UIButton>();
+        return type == typeof(GameObject) ? part : component;
     }
 
     private static T Add<T>() where T : MonoBehaviour, new() { return new GameObject(typeof(T).Name).AddComponent<T>(); }

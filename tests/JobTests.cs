@@ -38,8 +38,9 @@ public class JobTests
     [Fact]
     public void ChangeLanguage()
     {
-        Run("", "OnClickMMChangeLanguage");
+        Run("", "OnClickMMChangeLanguage, OnClickOMSendFeedback");
         Assert.Equal("Portuguese", gui.language.text);
+        Printed("Opinião");
         Do("OnClickMMChangeLanguage");
         Assert.Equal("English", gui.language.text);
     }
