@@ -388,7 +388,6 @@ public class GUICallbacks : MonoBehaviour {
         }
         else
         {
-            GameController.instace.PauseSaveMeCountDown();
             var total = GameData.LoadBill() + GameAttribute.gameAttribute.bill;
             var missing = GameController.instace.GetSaveMeCost() - total;
             var billPackages = new string[]{"com.alletro.superbikerunner.bunchofbucks", "com.alletro.superbikerunner.heapofbucks", "com.alletro.superbikerunner.crateofbucks"};
@@ -397,6 +396,7 @@ public class GUICallbacks : MonoBehaviour {
             {
                 if(total + ShopCharacter.instance.buyBillsAmount[i] >= GameController.instace.GetSaveMeCost())
                 {
+                    GameController.instace.PauseSaveMeCountDown();
                     if(Bridge.IsStoreLoaded && Bridge.IsConnected)
                     {
                         Dialog dialog = Dialog.Create(Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_09"), Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_10") + missing.ToString() + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_11") + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_12") + ShopCharacter.instance.buyBillsAmount[i].ToString() + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_13") + Bridge.getProductLocalizedPrice(billPackages[i]) + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_14"), Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_01"), Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_02"));

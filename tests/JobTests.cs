@@ -162,6 +162,8 @@ public class JobTests
         Run("FirstPlay=0", "OnClickMMPlay, OnClickGPSaveMe, ok, OnClickGPSaveMe, yes, OnClickGPSaveMe, no");
         Printed("[message] Store");
         Printed("1 more bills. Buy a pack of 10 bills for $0.99? [Yes] [No]\n[store] com.alletro.superbikerunner.bunchofbucks: not paid");
+        game.saveMeCost = 99;
+        Do("OnClickGPSaveMe");
         Assert.False(game.saveMeCountDownPaused);
     }
 
