@@ -401,7 +401,7 @@ public class GUICallbacks : MonoBehaviour {
                     {
                         Dialog dialog = Dialog.Create(Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_09"), Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_10") + missing.ToString() + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_11") + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_12") + ShopCharacter.instance.buyBillsAmount[i].ToString() + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_13") + Bridge.getProductLocalizedPrice(billPackages[i]) + Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_14"), Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_01"), Missions.instance.GetLanguageSource().GetTermTranslation("TEXTOS/TEXTO_02"));
                         GameData.SavePackageToBuy(billPackages[i]);
-                        dialog.OnComplete += OnBuyMoreCoinsDialogComplete;
+                        dialog.OnComplete += OnBuyMoreBillsDialogComplete;
                     }
                     else
                     {
@@ -430,7 +430,7 @@ public class GUICallbacks : MonoBehaviour {
         GameController.instace.ResetSaveMe();
     }
 
-    private void OnBuyMoreCoinsDialogComplete(bool result)
+    private void OnBuyMoreBillsDialogComplete(bool result)
     {   
         if(result)
         {
