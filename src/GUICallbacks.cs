@@ -435,7 +435,7 @@ public class GUICallbacks : MonoBehaviour {
         if(result)
         {
             ShopCharacter.instance.buying = true;
-            GameData.SaveBuyingNutsFromSaveMe(true);
+            GameData.SaveBuyingBillsFromSaveMe(true);
             Bridge.buyProduct(GameData.LoadPackageToBuy());
         }
         else

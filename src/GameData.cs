@@ -20,7 +20,7 @@ public static class GameData
     public static void SaveShowingLeaderboard(bool showing) { PlayerPrefs.SetInt("ShowingLeaderboard", showing ? 1 : 0); }
     public static void SavePackageToBuy(string package) { PlayerPrefs.SetString("PackageToBuy", package); }
     public static string LoadPackageToBuy() { return PlayerPrefs.GetString("PackageToBuy"); }
-    public static void SaveBuyingNutsFromSaveMe(bool buying) { PlayerPrefs.SetInt("BuyingNutsFromSaveMe", buying ? 1 : 0); }
+    public static void SaveBuyingBillsFromSaveMe(bool buying) { PlayerPrefs.SetInt("BuyingNutsFromSaveMe", buying ? 1 : 0); }
     public static string LoadDailyRewardDate() { return PlayerPrefs.GetString("DailyRewardDate"); }
     public static void SaveDailyRewardDate(string date) { PlayerPrefs.SetString("DailyRewardDate", date); }
     public static int LoadDailyMission() { return PlayerPrefs.GetInt("DailyMission"); }
